@@ -56,8 +56,7 @@ public class levelcomplete : MonoBehaviour
     {
         Debug.Log("time " + Time.timeScale + " pause : " + GamePause);
 
-        // Only Levels[levelNumber] stays active, and none at all if the index is past the array
-        // end.
+        // Only Levels[levelNumber] stays active.
         for (int i = 0; i < Levels.Length; i++)
         {
             Debug.Log("levelnumber : " + levelNumber);
@@ -86,7 +85,7 @@ public class levelcomplete : MonoBehaviour
     public void next()
     {
 
-        PlayerPrefs.SetInt("Level", levelNumber + 1);
+        PlayerPrefs.SetInt("Level", (levelNumber + 1) % Levels.Length);
         Application.LoadLevel(Application.loadedLevel);
         if (Advertisement.IsReady())
         {

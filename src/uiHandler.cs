@@ -34,7 +34,7 @@ public class uiHandler : MonoBehaviour {
             // Requests the next interstitial once this one is shown.
             GameObject.Find("admob").SendMessage("RequestInterstitial");
         }
-            // An active levelcomplete with GamePause false resets this to 1 on its next Update.
+        levelcomplete.GamePause = true;
             Time.timeScale = 0;
         pausePanel.SetActive(true);
         palyerPanel.SetActive(false);

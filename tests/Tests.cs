@@ -42,13 +42,14 @@ public class Tests
     [Fact]
     public void NextReplayAndHomeLoadTheirScenesWithAnAd()
     {
-        Start(0);
-        Assert.Contains("Canvas, Level 2,", Program.Press("next"));
+        Start(1);
+        Assert.Contains("Canvas, Level 3,", Program.Press("next"));
         GameObject canvas = Program.canvas;
-        Assert.Contains("Canvas, Level 2,", Program.Press("replay"));
+        Assert.Contains("Canvas, Level 3,", Program.Press("replay"));
         Assert.NotSame(canvas, Program.canvas);
+        Assert.Contains("Canvas, Level 1,", Program.Press("next"));
         Assert.Equal("Home: loads the scene main menu", Program.Press("Home"));
-        Assert.Equal(3, Count("Unity ad shown"));
+        Assert.Equal(4, Count("Unity ad shown"));
     }
 
     [Fact]
@@ -67,7 +68,7 @@ public class Tests
         Program.canvas.SendMessage("Pause");
         Assert.Equal(0, Time.timeScale);
         Program.Press("Pause");
-        Assert.EndsWith(" Canvas, Level 1, FPS Player, Pause Menu, admob", Program.Press("Pause"));
+        Assert.EndsWith("timeScale 0, shown: Canvas, Level 1, FPS Player, Pause Menu, admob", Program.Press("Pause"));
         Assert.Equal(1, Count("Unity ad shown"));
         Assert.Equal(2, Count("Interstitial shown"));
     }
